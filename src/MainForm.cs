@@ -811,7 +811,8 @@ namespace PlayInternetAudiobook
             {
                 return;
             }
-            DialogResult selectResult = MessageBox.Show(this, "检测到有最新版本，是否下载？", "提示", MessageBoxButtons.YesNo);
+            // 在界面线程中提示，以免与“关于”对话框同时在两个线程中弹出
+            DialogResult selectResult = (DialogResult)this.Invoke(new Func<DialogResult>(delegate { return MessageBox.Show(this, "检测到有最新版本，是否下载？", "提示", MessageBoxButtons.YesNo); }));
             if (selectResult == DialogResult.No)
             {
                 return;
