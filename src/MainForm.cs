@@ -620,8 +620,9 @@ namespace PlayInternetAudiobook
             try
             {
                 // FileMode.OpenOrCreate makes an empty file on first run, so the first ReadInt32
-                // throws EndOfStreamException and the catch below leaves both lists empty.
-                FileStream fs = new FileStream(SoftConfig.PlayDownListFilePath, FileMode.OpenOrCreate);
+                // throws EndOfStreamException and the catch below leaves both lists empty. The stream
+                // is then left open, so it only reads and lets savePlayDownList write the file.
+                FileStream fs = new FileStream(SoftConfig.PlayDownListFilePath, FileMode.OpenOrCreate, FileAccess.Read, FileShare.ReadWrite);
                 BinaryReader br = new BinaryReader(fs, Encoding.UTF8);
                 // C# evaluates arguments left to right, so the reads happen in the order
                 // savePlayDownList wrote them: play dictionary, download dictionary, last checked
@@ -732,7 +733,9 @@ namespace PlayInternetAudiobook
         {
             try
             {
-                FileStream fs = new FileStream(SoftConfig.SearchHistoryFilePath, FileMode.OpenOrCreate);
+                // A failed read leaves the stream open, so it only reads and lets saveSearchHistory
+                // write the file.
+                FileStream fs = new FileStream(SoftConfig.SearchHistoryFilePath, FileMode.OpenOrCreate, FileAccess.Read, FileShare.ReadWrite);
                 BinaryReader br = new BinaryReader(fs, Encoding.UTF8);
                 List<string> readList = new List<string>();
                 int count = br.ReadInt32();
@@ -811,7 +814,8 @@ namespace PlayInternetAudiobook
             {
                 return;
             }
-            // 在界面线程中提示，以免与“关于”对话框同时在两个线程中弹出
+            // The prompt is shown on the UI thread, so that it never opens beside the about box
+            // on a second thread.
             DialogResult selectResult = (DialogResult)this.Invoke(new Func<DialogResult>(delegate { return MessageBox.Show(this, "检测到有最新版本，是否下载？", "提示", MessageBoxButtons.YesNo); }));
             if (selectResult == DialogResult.No)
             {

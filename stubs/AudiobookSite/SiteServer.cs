@@ -13,7 +13,7 @@ namespace AudiobookSite
     public class SiteServer
     {
         private readonly HttpListener listener = new HttpListener();
-        private readonly string folder = Path.GetDirectoryName(typeof(SiteServer).Assembly.Location);
+        private readonly string folder = AppDomain.CurrentDomain.BaseDirectory;
 
         public SiteServer(int port)
         {
