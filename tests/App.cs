@@ -58,17 +58,30 @@ namespace PlayInternetAudiobook.Tests
             }
             Ui = new Thread(delegate() { Form = new MainForm(); Application.Run(Form); });
             Ui.SetApartmentState(ApartmentState.STA);
+            Ui.IsBackground = true;
             Ui.Start();
             Answer("关于", "OK");
+            // checkPlayState's first poll sets the player's buttons from another thread; acting
+            // before it can deadlock Mono's X11 layer.
+            Button play = Get<Button>("btnPlay");
+            Assert.True(Wait(() => !play.Enabled || play.Text == "暂停"));
         }
 
         public void Dispose()
         {
-            if (Ui.IsAlive)
+            // An exit that runs inside a closing MessageBox's loop only ends that loop, so it is
+            // posted again until the UI thread ends.
+            for (int i = 0; i < 4 && Ui.IsAlive; i++)
             {
-                Post(delegate { Call("exitApplication"); });
+                try
+                {
+                    Post(delegate { CallHere("exitApplication"); });
+                }
+                catch (InvalidOperationException)
+                {
+                }
+                Ui.Join(5000);
             }
-            Ui.Join(20000);
         }
 
         public static string Output

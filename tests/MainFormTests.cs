@@ -243,9 +243,8 @@ namespace PlayInternetAudiobook.Tests
             slow.Start();
             new Thread(delegate()
             {
-                while (slow.IsListening)
+                for (HttpListenerContext c; (c = Answer(slow)) != null; )
                 {
-                    HttpListenerContext c = slow.GetContext();
                     bool page = c.Request.Url.AbsolutePath == "/down";
                     byte[] body = page ? System.Text.Encoding.UTF8.GetBytes("<a href=\"/slow.wav\">下载</a>") : wav;
                     int first = page || ++requests > 1 ? body.Length : 2048;
@@ -351,19 +350,32 @@ namespace PlayInternetAudiobook.Tests
             using (App app = new App())
             {
                 NotifyIcon icon = app.Get<NotifyIcon>("notifyIcon");
-                app.Do(() => app.Form.WindowState = FormWindowState.Minimized);
-                app.Call("MainForm_SizeChanged", null, EventArgs.Empty);
-                Assert.False(app.Form.Visible);
-                Assert.True(icon.Visible);
-                app.Call("notifyIcon_DoubleClick", null, EventArgs.Empty);
-                Assert.True(app.Form.Visible);
-                Assert.False(icon.Visible);
-                Assert.Equal(FormWindowState.Normal, app.Form.WindowState);
-
-                app.Do(() => app.Form.WindowState = FormWindowState.Minimized);
-                app.Call("MainForm_SizeChanged", null, EventArgs.Empty);
-                app.Click("tsmiShow");
-                Assert.True(app.Form.Visible);
+                foreach (string restore in new[] { "notifyIcon_DoubleClick", "tsmiShow" })
+                {
+                    app.Do(delegate
+                    {
+                        app.Form.WindowState = FormWindowState.Minimized;
+                        // Mono may raise SizeChanged itself here; a second call would hide the
+                        // form twice, and its Show then never returns.
+                        if (app.Form.Visible)
+                        {
+                            app.CallHere("MainForm_SizeChanged", null, EventArgs.Empty);
+                        }
+                    });
+                    Assert.False(app.Form.Visible);
+                    Assert.True(icon.Visible);
+                    if (restore == "tsmiShow")
+                    {
+                        app.Click(restore);
+                    }
+                    else
+                    {
+                        app.Call(restore, null, EventArgs.Empty);
+                    }
+                    Assert.True(app.Form.Visible);
+                    Assert.False(icon.Visible);
+                    Assert.Equal(FormWindowState.Normal, app.Form.WindowState);
+                }
             }
         }
 
@@ -396,7 +408,7 @@ namespace PlayInternetAudiobook.Tests
                     exit(app);
                     App.Answer("提示", "Yes");
                     Assert.True(app.Ui.Join(10000));
-                    Assert.True(File.Exists(SoftConfig.PlayDownListFilePath));
+                    Assert.Equal(16, new FileInfo(SoftConfig.PlayDownListFilePath).Length);
                     Assert.Equal(new[] { "西" }, History());
                 }
             }
@@ -483,6 +495,18 @@ namespace PlayInternetAudiobook.Tests
             Assert.Equal("", Url2Html.GetPlayInfo("http://127.0.0.1:1/play"));
             Assert.Equal(title, Url2Html.Title);
             Assert.Equal("", Url2Html.GetDownInfo("http://127.0.0.1:18080/s1/down/1/9"));
+        }
+
+        static HttpListenerContext Answer(HttpListener listener)
+        {
+            try
+            {
+                return listener.GetContext();
+            }
+            catch (HttpListenerException)
+            {
+                return null;
+            }
         }
 
         static string[] History()
