@@ -3,6 +3,7 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -352,15 +353,22 @@ namespace PlayInternetAudiobook.Tests
                 NotifyIcon icon = app.Get<NotifyIcon>("notifyIcon");
                 foreach (string restore in new[] { "notifyIcon_DoubleClick", "tsmiShow" })
                 {
+                    // Xvfb has no window manager to minimize the window, and Mono then reads the state
+                    // back from X as Normal: its cached state is set as a manager's answer would, and
+                    // then dropped.
+                    // Mono may raise SizeChanged itself; the handler is called only while the form
+                    // is shown (hiding it twice makes its Show never return).
                     app.Do(delegate
                     {
                         app.Form.WindowState = FormWindowState.Minimized;
-                        // Mono may raise SizeChanged itself here; a second call would hide the
-                        // form twice, and its Show then never returns.
+                        object hwnd = typeof(Form).Assembly.GetType("System.Windows.Forms.Hwnd").GetMethod("ObjectFromHandle").Invoke(null, new object[] { app.Form.Handle });
+                        FieldInfo state = hwnd.GetType().GetField("cached_window_state", BindingFlags.Instance | BindingFlags.NonPublic);
+                        state.SetValue(hwnd, FormWindowState.Minimized);
                         if (app.Form.Visible)
                         {
                             app.CallHere("MainForm_SizeChanged", null, EventArgs.Empty);
                         }
+                        state.SetValue(hwnd, (FormWindowState)(-1));
                     });
                     Assert.False(app.Form.Visible);
                     Assert.True(icon.Visible);
@@ -372,7 +380,7 @@ namespace PlayInternetAudiobook.Tests
                     {
                         app.Call(restore, null, EventArgs.Empty);
                     }
-                    Assert.True(app.Form.Visible);
+                    Assert.True(App.Wait(() => app.Form.Visible, 3000));
                     Assert.False(icon.Visible);
                     Assert.Equal(FormWindowState.Normal, app.Form.WindowState);
                 }
