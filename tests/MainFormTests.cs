@@ -54,7 +54,7 @@ namespace PlayInternetAudiobook.Tests
                 app.Search("西");
                 Assert.Equal(new[] { "西游记", "西厢记" }, app.Results());
                 app.Search("西");
-                Assert.Equal(1, history.Items.Count);
+                Assert.Single(history.Items);
                 for (int i = 1; i <= 10; i++)
                 {
                     app.Search("无" + i);
