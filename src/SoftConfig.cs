@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Text;
 
@@ -42,12 +43,12 @@ namespace PlayInternetAudiobook
         /// <summary>
         /// 最新版本号的地址
         /// </summary>
-        public static string ApplicationUpdateVersionPath = readIni(readLines(), "Update", "VersionUrl");
+        public static string ApplicationUpdateVersionPath = readIni(readIni(), "Update", "VersionUrl");
 
         /// <summary>
         /// 最新版本的下载页地址
         /// </summary>
-        public static string ApplicationUpdateDownLoadPath = readIni(readLines(), "Update", "DownLoadUrl");
+        public static string ApplicationUpdateDownLoadPath = readIni(readIni(), "Update", "DownLoadUrl");
 
         /// <summary>
         /// 各站点的名称、搜索地址（{0} 为关键字）及读取各页面的正则表达式，
@@ -66,49 +67,59 @@ namespace PlayInternetAudiobook
         /// </summary>
         public SoftConfig()
         {
-            string[] lines = readLines();
+            Dictionary<string, string> ini = readIni();
             for (int i = 0; i < 100; i++)
             {
                 string section = "Tsw" + i;
-                TswName[i] = readIni(lines, section, "Name");
-                TswSearchUrl[i] = readIni(lines, section, "SearchUrl");
-                TswSearchRegex[i] = readIni(lines, section, "SearchRegex");
-                TswPlayListRegex[i] = readIni(lines, section, "PlayListRegex");
-                TswDownListRegex[i] = readIni(lines, section, "DownListRegex");
-                TswPlayInfoRegex[i] = readIni(lines, section, "PlayInfoRegex");
-                TswDownInfoRegex[i] = readIni(lines, section, "DownInfoRegex");
+                TswName[i] = readIni(ini, section, "Name");
+                TswSearchUrl[i] = readIni(ini, section, "SearchUrl");
+                TswSearchRegex[i] = readIni(ini, section, "SearchRegex");
+                TswPlayListRegex[i] = readIni(ini, section, "PlayListRegex");
+                TswDownListRegex[i] = readIni(ini, section, "DownListRegex");
+                TswPlayInfoRegex[i] = readIni(ini, section, "PlayInfoRegex");
+                TswDownInfoRegex[i] = readIni(ini, section, "DownInfoRegex");
             }
         }
 
         /// <summary>
-        /// 读取 confing.ini 的所有行，文件不存在时为空
+        /// 读取 confing.ini，键为“节|键”，同一键以先出现的为准；文件不存在时为空
         /// </summary>
-        private static string[] readLines()
+        private static Dictionary<string, string> readIni()
         {
+            Dictionary<string, string> ini = new Dictionary<string, string>();
             string path = Path.Combine(appPath, "confing.ini");
-            return File.Exists(path) ? File.ReadAllLines(path, Encoding.UTF8) : new string[0];
-        }
-
-        /// <summary>
-        /// 读取某节的某个键，没有的为 ""
-        /// </summary>
-        private static string readIni(string[] lines, string section, string key)
-        {
-            string nowSection = "";
-            foreach (string line in lines)
+            if (!File.Exists(path))
+            {
+                return ini;
+            }
+            string section = "";
+            foreach (string line in File.ReadAllLines(path, Encoding.UTF8))
             {
                 string text = line.Trim();
                 int index = text.IndexOf('=');
                 if (text.StartsWith("[") && text.EndsWith("]"))
                 {
-                    nowSection = text.Substring(1, text.Length - 2).Trim();
+                    section = text.Substring(1, text.Length - 2).Trim();
                 }
-                else if (index > 0 && nowSection == section && text.Substring(0, index).Trim() == key)
+                else if (index > 0)
                 {
-                    return text.Substring(index + 1).Trim();
+                    string key = section + "|" + text.Substring(0, index).Trim();
+                    if (!ini.ContainsKey(key))
+                    {
+                        ini[key] = text.Substring(index + 1).Trim();
+                    }
                 }
             }
-            return "";
+            return ini;
+        }
+
+        /// <summary>
+        /// 某节的某个键，没有的为 ""
+        /// </summary>
+        private static string readIni(Dictionary<string, string> ini, string section, string key)
+        {
+            string value;
+            return ini.TryGetValue(section + "|" + key, out value) ? value : "";
         }
     }
 }
