@@ -224,6 +224,20 @@ namespace PlayInternetAudiobook.Tests
         }
 
         /// <summary>
+        /// Checks a three-row list's menu: select all, select none, then invert with one row selected.
+        /// </summary>
+        public void ChooseMenu(string listView, string all, string none, string invert, int row)
+        {
+            Click(all);
+            Assert.Equal(new[] { 0, 1, 2 }, Selected(listView));
+            Click(none);
+            Assert.Empty(Selected(listView));
+            Select(listView, row);
+            Click(invert);
+            Assert.Equal(new[] { 0, 1, 2 }.Where(i => i != row), Selected(listView));
+        }
+
+        /// <summary>
         /// Parses 西游记 and puts its three chapters into the play list.
         /// </summary>
         public void FillPlayList()

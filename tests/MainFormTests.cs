@@ -99,13 +99,7 @@ namespace PlayInternetAudiobook.Tests
             using (App app = new App())
             {
                 app.Parse();
-                app.Click("tsmiAllTrue");
-                Assert.Equal(new[] { 0, 1, 2 }, app.Selected("lvFileList"));
-                app.Click("tsmiAllFalse");
-                Assert.Empty(app.Selected("lvFileList"));
-                app.Select("lvFileList", 1);
-                app.Click("tsmiReversion");
-                Assert.Equal(new[] { 0, 2 }, app.Selected("lvFileList"));
+                app.ChooseMenu("lvFileList", "tsmiAllTrue", "tsmiAllFalse", "tsmiReversion", 1);
             }
         }
 
@@ -219,13 +213,7 @@ namespace PlayInternetAudiobook.Tests
             using (App app = new App())
             {
                 app.FillPlayList();
-                app.Click("tsmiChooseAll");
-                Assert.Equal(new[] { 0, 1, 2 }, app.Selected("lvPlayList"));
-                app.Click("tsmiChooseZero");
-                Assert.Empty(app.Selected("lvPlayList"));
-                app.Select("lvPlayList", 0);
-                app.Click("tsmiChooseBack");
-                Assert.Equal(new[] { 1, 2 }, app.Selected("lvPlayList"));
+                app.ChooseMenu("lvPlayList", "tsmiChooseAll", "tsmiChooseZero", "tsmiChooseBack", 0);
                 app.Click("tsmiRemove");
                 Assert.Equal(new[] { "西游记-第1集" }, app.Rows("lvPlayList"));
                 app.Click("tsmiRemoveAll");
@@ -330,12 +318,7 @@ namespace PlayInternetAudiobook.Tests
                 app.Parse();
                 app.Click("tsmiAllTrue");
                 app.Click("tsmiAddDown");
-                app.Click("tsmiChooseAllD");
-                Assert.Equal(new[] { 0, 1, 2 }, app.Selected("lvDownList"));
-                app.Click("tsmiChooseZeroD");
-                Assert.Empty(app.Selected("lvDownList"));
-                app.Select("lvDownList", 2);
-                app.Click("tsmiChooseBackD");
+                app.ChooseMenu("lvDownList", "tsmiChooseAllD", "tsmiChooseZeroD", "tsmiChooseBackD", 2);
                 app.Click("tsmiRemoveD");
                 Assert.Equal(new[] { "西游记-第3集" }, app.Rows("lvDownList"));
                 app.Set("df", new DownFile("", SoftConfig.DownPath, "x"));
