@@ -816,7 +816,7 @@ namespace PlayInternetAudiobook
             }
             // The prompt is shown on the UI thread, so that it never opens beside the about box
             // on a second thread.
-            DialogResult selectResult = (DialogResult)this.Invoke(new Func<DialogResult>(delegate { return MessageBox.Show(this, "检测到有最新版本，是否下载？", "提示", MessageBoxButtons.YesNo); }));
+            DialogResult selectResult = (DialogResult)this.EndInvoke(this.BeginInvoke(new Func<DialogResult>(delegate { return MessageBox.Show(this, "检测到有最新版本，是否下载？", "提示", MessageBoxButtons.YesNo); })));
             if (selectResult == DialogResult.No)
             {
                 return;

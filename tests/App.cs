@@ -39,7 +39,9 @@ namespace PlayInternetAudiobook.Tests
             Console.SetOut(console);
         }
 
-        public App(bool clean = true)
+        /// <param name="version">The version that the site stand-in offers.</param>
+        /// <param name="whileAbout">Runs before the about box of the start is answered.</param>
+        public App(bool clean = true, string version = "1.1.4.0", Action whileAbout = null)
         {
             if (clean)
             {
@@ -51,7 +53,7 @@ namespace PlayInternetAudiobook.Tests
                 }
             }
             File.Delete(Calls);
-            File.WriteAllText(Path.Combine(Dir, "version.txt"), "1.1.4.0");
+            File.WriteAllText(Path.Combine(Dir, "version.txt"), version);
             lock (console)
             {
                 output.GetStringBuilder().Clear();
@@ -60,6 +62,10 @@ namespace PlayInternetAudiobook.Tests
             Ui.SetApartmentState(ApartmentState.STA);
             Ui.IsBackground = true;
             Ui.Start();
+            if (whileAbout != null)
+            {
+                whileAbout();
+            }
             Answer("关于", "OK");
             // checkPlayState's first poll sets the player's buttons from another thread; acting
             // before it can deadlock Mono's X11 layer.

@@ -432,8 +432,19 @@ namespace PlayInternetAudiobook.Tests
         [Fact]
         public void UpdateCheckAsksOnlyForAnotherVersion()
         {
-            using (App app = new App())
+            // At start the prompt opens while MainForm_Load still shows the about box.
+            using (App app = new App(true, "1.1.5.0", delegate
             {
+                Form box = null, about = null;
+                Assert.True(App.Wait(() => (box = App.Box("提示")) != null && (about = App.Box("关于")) != null));
+                // Shown on the UI thread, the box needs no Invoke there.
+                Assert.False((bool)about.EndInvoke(about.BeginInvoke(new Func<bool>(() => box.InvokeRequired))));
+                Assert.Equal("检测到有最新版本，是否下载？", App.Answer("提示", "Yes"));
+            }))
+            {
+                Assert.True(App.Wait(() => File.Exists(App.Calls) && File.ReadAllText(App.Calls) == "iexplore.exe http://127.0.0.1:18080/download.html\n"));
+
+                File.WriteAllText(Path.Combine(App.Dir, "version.txt"), "1.1.4.0");
                 Thread check = new Thread(() => app.CallHere("checkApplicationUpdate"));
                 check.Start();
                 Assert.True(check.Join(5000));
@@ -444,13 +455,6 @@ namespace PlayInternetAudiobook.Tests
                 Assert.True(check.Join(5000));
                 SoftConfig.ApplicationUpdateVersionPath = versionPath;
                 Assert.Null(App.Box("提示"));
-
-                File.WriteAllText(Path.Combine(App.Dir, "version.txt"), "1.1.5.0");
-                check = new Thread(() => app.CallHere("checkApplicationUpdate"));
-                check.Start();
-                Assert.Equal("检测到有最新版本，是否下载？", App.Answer("提示", "Yes"));
-                Assert.True(check.Join(5000));
-                Assert.True(App.Wait(() => File.Exists(App.Calls) && File.ReadAllText(App.Calls) == "iexplore.exe http://127.0.0.1:18080/download.html\n"));
             }
         }
 
