@@ -21,8 +21,9 @@ namespace PlayInternetAudiobook
             this.Text = "播放网络有声小说 v" + Application.ProductVersion
                 + " | 邮箱: author@player.example"
                 + " | 微博: http://microblog.example/author";
-            // The worker threads started below read and write controls directly. This setting
-            // stops WinForms from throwing InvalidOperationException on those cross-thread calls.
+            // The worker threads started below read controls directly, and set them on the UI
+            // thread through BeginInvoke. This setting stops WinForms from throwing
+            // InvalidOperationException on those cross-thread reads.
             Control.CheckForIllegalCrossThreadCalls = false;
             wmp.Visible = false;
 
@@ -168,15 +169,19 @@ namespace PlayInternetAudiobook
         private void searchList()
         {
             Dictionary<String, String> dic = Url2Html.GetSearchResult(keyWord);
-            lstResult.BeginUpdate();
-            // An empty result keeps the previous list on screen.
-            if (dic.Count > 0)
+            // The result is shown on the UI thread.
+            this.BeginInvoke(new MethodInvoker(delegate
             {
-                BindingSource bs = new BindingSource(dic, null);
-                lstResult.DataSource = bs;
-            }
-            lstResult.EndUpdate();
-            lblLoading.Visible = false;
+                lstResult.BeginUpdate();
+                // An empty result keeps the previous list on screen.
+                if (dic.Count > 0)
+                {
+                    BindingSource bs = new BindingSource(dic, null);
+                    lstResult.DataSource = bs;
+                }
+                lstResult.EndUpdate();
+                lblLoading.Visible = false;
+            }));
         }
         private string keyWord;
         private Thread searchThread;
@@ -198,23 +203,27 @@ namespace PlayInternetAudiobook
             // Every chapter key in playDic must also be a key in downDic, because the loop below
             // indexes downDic with the same key.
             Dictionary<String, String> downDic = Url2Html.GetDownList(lstResult.SelectedValue.ToString());
-            lvFileList.Items.Clear();
-            this.lvFileList.BeginUpdate();
-            foreach(String key in playDic.Keys)
+            // The chapters are listed on the UI thread.
+            this.BeginInvoke(new MethodInvoker(delegate
             {
-                if (key.Trim() == "")
+                lvFileList.Items.Clear();
+                this.lvFileList.BeginUpdate();
+                foreach(String key in playDic.Keys)
                 {
-                    continue;
+                    if (key.Trim() == "")
+                    {
+                        continue;
+                    }
+                    ListViewItem item = new ListViewItem(lstResult.Text + "-" + key);
+                    // The Tag is "play|down|book". For example "p1|d1|BookA" gives play value p1,
+                    // download value d1 and book title BookA. The split uses RemoveEmptyEntries, so an
+                    // empty part shifts every later index.
+                    item.Tag = playDic[key] + "|" + downDic[key] + "|" + lstResult.Text;
+                    lvFileList.Items.Add(item);
                 }
-                ListViewItem item = new ListViewItem(lstResult.Text + "-" + key);
-                // The Tag is "play|down|book". For example "p1|d1|BookA" gives play value p1,
-                // download value d1 and book title BookA. The split uses RemoveEmptyEntries, so an
-                // empty part shifts every later index.
-                item.Tag = playDic[key] + "|" + downDic[key] + "|" + lstResult.Text;
-                lvFileList.Items.Add(item);
-            }
-            this.lvFileList.EndUpdate();
-            lblLoading.Visible = false;
+                this.lvFileList.EndUpdate();
+                lblLoading.Visible = false;
+            }));
         }
 
         private Thread showListThread;
@@ -265,9 +274,9 @@ namespace PlayInternetAudiobook
                 return;
             }
             wmp.URL = url;
-            // Goes through the play/pause toggle, so it calls play only while the button reads 播放,
-            // which setControlsState sets for stopped and paused.
-            btnPlay_Click(this.btnPlay, new EventArgs());
+            // Calls play itself: the play/pause toggle would pause the new track while the button
+            // still reads 暂停 for the track that was playing.
+            wmp.Ctlcontrols.play();
         }
 
         /// <summary>
@@ -278,75 +287,80 @@ namespace PlayInternetAudiobook
             while (true)
             {
                 Thread.Sleep(500);
-                try
+                // The poll reads the player and sets the controls, so it runs on the UI thread,
+                // and the thread waits for it there.
+                this.EndInvoke(this.BeginInvoke(new MethodInvoker(delegate
                 {
-                    // Indexed by the WMPPlayState value, so the order must stay 0 to 12.
-                    string[] playState = {
-                        "未定义",
-                        "停止",
-                        "暂停",
-                        "播放",
-                        "快进",
-                        "快退",
-                        "正在缓冲",
-                        "等待",
-                        "媒体损坏",
-                        "正在连接",
-                        "准备就绪",
-                        "重新链接",
-                        "丢失"
-                    };
-                    int state = (int)wmp.playState;
-                    setControlsState(state);
-
-                    // State 0 means no media is loaded, so the progress fields below are skipped.
-                    if (state == 0)
+                    try
                     {
-                        continue;
-                    }
+                        // Indexed by the WMPPlayState value, so the order must stay 0 to 12.
+                        string[] playState = {
+                            "未定义",
+                            "停止",
+                            "暂停",
+                            "播放",
+                            "快进",
+                            "快退",
+                            "正在缓冲",
+                            "等待",
+                            "媒体损坏",
+                            "正在连接",
+                            "准备就绪",
+                            "重新链接",
+                            "丢失"
+                        };
+                        int state = (int)wmp.playState;
+                        setControlsState(state);
 
-                    double current = wmp.Ctlcontrols.currentPosition;
-                    double duration = wmp.currentMedia.duration;
-                    lblPlayNow.Text = Url2Html.Title;
-                    notifyIcon.Text = Url2Html.Title;
-                    lblState.Text = "状态：" + playState[state];
-                    lblPositionNow.Text = (wmp.Ctlcontrols.currentPositionString);
-                    lblPositionAll.Text = (wmp.currentMedia.durationString);
-                    // Maximum is set before Value so that Value stays inside the range. Both are
-                    // whole seconds: a duration of 1800.6 s gives Maximum 1800, and a position of
-                    // 900.3 s gives Value 900.
-                    tbProgress.Maximum = (int)duration;
-                    // For example, 900.3 / 1800.6 * 100 gives 50.
-                    pbPlay.Value = (int)(current / duration * 100);
-                    pbDown.Value = wmp.network.downloadProgress;
-                    wmp.settings.volume = tbVolume.Value;
-                    tbProgress.Value = (int)current;
-
-                    //自动播放下一个
-                    if (current > duration - 1 && state == 3)
-                    {
-                        // btnNext.Enabled was set by setControlsState from the checked index, so
-                        // on the last item the else branch runs and only clears the highlight.
-                        if (btnNext.Enabled)
+                        // State 0 means no media is loaded, so the progress fields below are skipped.
+                        if (state == 0)
                         {
-                            btnNext_Click(new Object(), new EventArgs());
+                            return;
                         }
-                        else
+
+                        double current = wmp.Ctlcontrols.currentPosition;
+                        double duration = wmp.currentMedia.duration;
+                        lblPlayNow.Text = Url2Html.Title;
+                        notifyIcon.Text = Url2Html.Title;
+                        lblState.Text = "状态：" + playState[state];
+                        lblPositionNow.Text = (wmp.Ctlcontrols.currentPositionString);
+                        lblPositionAll.Text = (wmp.currentMedia.durationString);
+                        // Maximum is set before Value so that Value stays inside the range. Both are
+                        // whole seconds: a duration of 1800.6 s gives Maximum 1800, and a position of
+                        // 900.3 s gives Value 900.
+                        tbProgress.Maximum = (int)duration;
+                        // For example, 900.3 / 1800.6 * 100 gives 50.
+                        pbPlay.Value = (int)(current / duration * 100);
+                        pbDown.Value = wmp.network.downloadProgress;
+                        wmp.settings.volume = tbVolume.Value;
+                        tbProgress.Value = (int)current;
+
+                        //自动播放下一个
+                        if (current > duration - 1 && state == 3)
                         {
-                            for (int i = 0; i < lvPlayList.Items.Count; i++)
+                            // btnNext.Enabled was set by setControlsState from the checked index, so
+                            // on the last item the else branch runs and only clears the highlight.
+                            if (btnNext.Enabled)
                             {
-                                lvPlayList.Items[i].Checked = false;
-                                lvPlayList.Items[i].Selected = false;
-                                lvPlayList.Items[i].BackColor = Color.FromArgb(255, 255, 255);
-                                lvPlayList.Items[i].ForeColor = Color.FromArgb(0, 0, 0);
+                                btnNext_Click(new Object(), new EventArgs());
+                            }
+                            else
+                            {
+                                for (int i = 0; i < lvPlayList.Items.Count; i++)
+                                {
+                                    lvPlayList.Items[i].Checked = false;
+                                    lvPlayList.Items[i].Selected = false;
+                                    lvPlayList.Items[i].BackColor = Color.FromArgb(255, 255, 255);
+                                    lvPlayList.Items[i].ForeColor = Color.FromArgb(0, 0, 0);
+                                }
                             }
                         }
                     }
-                }
-                catch (Exception e)
-                {
-                    Console.WriteLine("检查当前播放状态错误：" + e.Message);
-                }
+                    catch (Exception e)
+                    {
+                        Console.WriteLine("检查当前播放状态错误：" + e.Message);
+                    }
+                })));
             }
         }
 
@@ -590,6 +604,12 @@ namespace PlayInternetAudiobook
                 downDic.Add(item.Text, item.Tag.ToString());
             }
             int lastPlayIndex = this.getSelectIndex(lvPlayList);
+            if (lastPlayIndex >= 0)
+            {
+                // The saved play list holds a repeated title once, at its first place, so the
+                // index is taken in the saved list.
+                lastPlayIndex = new List<string>(playDic.Keys).IndexOf(lvPlayList.Items[lastPlayIndex].Text);
+            }
             try
             {
                 // File layout: play dictionary, download dictionary, then two Int32 values. Each
@@ -617,12 +637,12 @@ namespace PlayInternetAudiobook
             Dictionary<string, string> playDic = new Dictionary<string, string>();
             Dictionary<string, string> downDic = new Dictionary<string, string>();
             int lastPlayIndex = -1;
+            FileStream fs = null;
             try
             {
                 // FileMode.OpenOrCreate makes an empty file on first run, so the first ReadInt32
-                // throws EndOfStreamException and the catch below leaves both lists empty. The stream
-                // is then left open, so it only reads and lets savePlayDownList write the file.
-                FileStream fs = new FileStream(SoftConfig.PlayDownListFilePath, FileMode.OpenOrCreate, FileAccess.Read, FileShare.ReadWrite);
+                // throws EndOfStreamException and the catch below leaves both lists empty.
+                fs = new FileStream(SoftConfig.PlayDownListFilePath, FileMode.OpenOrCreate);
                 BinaryReader br = new BinaryReader(fs, Encoding.UTF8);
                 // C# evaluates arguments left to right, so the reads happen in the order
                 // savePlayDownList wrote them: play dictionary, download dictionary, last checked
@@ -666,6 +686,14 @@ namespace PlayInternetAudiobook
             catch (Exception e)
             {
                 Console.WriteLine("加载播放、下载列表错误：" + e.Message);
+            }
+            finally
+            {
+                // A failed read closes the file too, so that savePlayDownList can write it.
+                if (fs != null)
+                {
+                    fs.Close();
+                }
             }
         }
 
@@ -731,11 +759,10 @@ namespace PlayInternetAudiobook
         /// </summary>
         private void loadSearchHistory()
         {
+            FileStream fs = null;
             try
             {
-                // A failed read leaves the stream open, so it only reads and lets saveSearchHistory
-                // write the file.
-                FileStream fs = new FileStream(SoftConfig.SearchHistoryFilePath, FileMode.OpenOrCreate, FileAccess.Read, FileShare.ReadWrite);
+                fs = new FileStream(SoftConfig.SearchHistoryFilePath, FileMode.OpenOrCreate);
                 BinaryReader br = new BinaryReader(fs, Encoding.UTF8);
                 List<string> readList = new List<string>();
                 int count = br.ReadInt32();
@@ -757,6 +784,14 @@ namespace PlayInternetAudiobook
             catch (Exception e)
             {
                 Console.WriteLine("加载搜索历史错误：" + e.Message);
+            }
+            finally
+            {
+                // A failed read closes the file too, so that saveSearchHistory can write it.
+                if (fs != null)
+                {
+                    fs.Close();
+                }
             }
         }
 
@@ -849,6 +884,8 @@ namespace PlayInternetAudiobook
                     continue;
                 }
                 ListViewItem item = lvDownList.Items[0];
+                // The field is read once a poll, as the list's menus can set it to null meanwhile.
+                DownFile df = this.df;
                 if (df == null)
                 {//从下载列表中开始下载
                     this.noDownLoadChangeTime = 0;
@@ -858,14 +895,14 @@ namespace PlayInternetAudiobook
                     // URL, and part 1, the book title, becomes the subfolder under DownPath.
                     string[] downInfo = item.Tag.ToString().Split("|".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
                     string url = Url2Html.GetDownInfo(downInfo[0]);
-                    df = new DownFile(url, SoftConfig.DownPath + "/" + downInfo[1], item.Text);
+                    this.df = new DownFile(url, SoftConfig.DownPath + "/" + downInfo[1], item.Text);
                 }
                 else if (df.Finish)
                 {//下载完毕
                     // Removing the finished item makes the next entry Items[0] on the following
                     // poll.
-                    lvDownList.Items.Remove(item);
-                    df = null;
+                    this.EndInvoke(this.BeginInvoke(new MethodInvoker(delegate { lvDownList.Items.Remove(item); })));
+                    this.df = null;
                     #region 报警
                     // The chime is played only when its file exists.
                     string filePath=SoftConfig.DownLoadCompleteFilePath;
@@ -886,22 +923,29 @@ namespace PlayInternetAudiobook
                 }
                 else
                 {//正在下载中
-                    // Integer division truncates: 1,536,000 bytes shows as 1500 KB.
-                    item.SubItems[1].Text = (df.TotalBytes / 1024).ToString() + " KB";
-                    item.SubItems[2].Text = df.DownProgress.ToString() + "%";
-                    item.SubItems[3].Text = (df.DownBytes / 1024).ToString() + " KB";
-                    // Counts 500 ms polls in which the byte count did not move. The counter is
-                    // only zeroed when a new download starts.
+                    this.EndInvoke(this.BeginInvoke(new MethodInvoker(delegate
+                    {
+                        // Integer division truncates: 1,536,000 bytes shows as 1500 KB.
+                        item.SubItems[1].Text = (df.TotalBytes / 1024).ToString() + " KB";
+                        item.SubItems[2].Text = df.DownProgress.ToString() + "%";
+                        item.SubItems[3].Text = (df.DownBytes / 1024).ToString() + " KB";
+                    })));
+                    // Counts the 500 ms polls in a row in which the byte count did not move. The
+                    // counter is zeroed when a new download starts and when the count moves.
                     if (preDownLoadBytes == df.DownBytes)
                     {//长时间没有下载内容，重新下载
                         noDownLoadChangeTime++;
                     }
+                    else
+                    {
+                        noDownLoadChangeTime = 0;
+                    }
                     // Past the limit, df is dropped and the next poll restarts the same head item
-                    // from the beginning. For example, a limit of 20 means 21 unchanged polls,
-                    // about 10.5 seconds.
+                    // from the beginning. For example, a limit of 20 means 21 unchanged polls in a
+                    // row, about 10.5 seconds.
                     if (noDownLoadChangeTime > SoftConfig.DownLoadOverTime)
                     {
-                        df = null;
+                        this.df = null;
                     }
                     else
                     {
@@ -1033,6 +1077,12 @@ namespace PlayInternetAudiobook
             for (int i = lvDownList.SelectedItems.Count - 1; i >= 0; i--)
             {
                 ListViewItem lvi = lvDownList.SelectedItems[i];
+                // Removing the head item drops df, as tsmiRemoveAllD_Click does, so that
+                // checkDownFile starts the next item instead of finishing for it.
+                if (lvi.Index == 0)
+                {
+                    df = null;
+                }
                 lvDownList.Items.Remove(lvi);
             }
         }

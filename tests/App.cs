@@ -67,8 +67,7 @@ namespace PlayInternetAudiobook.Tests
                 whileAbout();
             }
             Answer("关于", "OK");
-            // checkPlayState's first poll sets the player's buttons from another thread; acting
-            // before it can deadlock Mono's X11 layer.
+            // Waits for checkPlayState's first poll to set the player's buttons.
             Button play = Get<Button>("btnPlay");
             Assert.True(Wait(() => !play.Enabled || play.Text == "暂停"));
         }
@@ -265,6 +264,27 @@ namespace PlayInternetAudiobook.Tests
         public static bool Played(string media)
         {
             return Wait(() => Output.Contains("WMP stand-in: playing http://127.0.0.1:18080/media/" + media));
+        }
+
+        /// <summary>
+        /// Counts the changes to a control's Text and Visible, and its redraws, that the form's
+        /// own threads make off the UI thread.
+        /// </summary>
+        public Func<int> ChangesOffUi(Control control)
+        {
+            int count = 0;
+            Thread test = Thread.CurrentThread;
+            EventHandler changed = delegate
+            {
+                if (Thread.CurrentThread != Ui && Thread.CurrentThread != test)
+                {
+                    Interlocked.Increment(ref count);
+                }
+            };
+            control.TextChanged += changed;
+            control.VisibleChanged += changed;
+            control.Invalidated += (sender, e) => changed(sender, e);
+            return () => count;
         }
 
         /// <summary>

@@ -87,7 +87,9 @@ namespace PlayInternetAudiobook.Tests
         {
             using (App app = new App())
             {
+                Func<int> offUi = app.ChangesOffUi(app.Get<Label>("lblLoading"));
                 app.Parse();
+                Assert.Equal(0, offUi());
                 Assert.Equal(new[] { "西游记-第1集", "西游记-第2集", "西游记-第3集" }, app.Rows("lvFileList"));
                 Assert.Equal("http://127.0.0.1:18080/s1/play/1/2|http://127.0.0.1:18080/s1/down/1/2|西游记", app.Get<ListView>("lvFileList").Items[1].Tag);
             }
@@ -129,6 +131,7 @@ namespace PlayInternetAudiobook.Tests
         {
             using (App app = new App())
             {
+                Func<int> offUi = app.ChangesOffUi(app.Get<Label>("lblState"));
                 app.FillPlayList();
                 app.Play(0);
                 Assert.Equal(new[] { 0 }, app.Checked());
@@ -137,6 +140,11 @@ namespace PlayInternetAudiobook.Tests
                 Assert.True(App.Wait(() => app.Get<Label>("lblState").Text == "状态：播放"));
                 Assert.Equal("当前播放：西游记 第1集", app.Get<Label>("lblPlayNow").Text);
                 Assert.Equal("00:06", app.Get<Label>("lblPositionAll").Text);
+                // Another chapter chosen while one plays is played, not paused.
+                app.Play(1);
+                Assert.True(App.Played("1/2.wav"));
+                Assert.True(App.Wait(() => app.Get<Label>("lblState").Text == "状态：播放"));
+                Assert.Equal(0, offUi());
             }
         }
 
@@ -225,7 +233,7 @@ namespace PlayInternetAudiobook.Tests
         public void DownloadQueueDownloadsTagsAndRestartsStalls()
         {
             byte[] wav = null;
-            int requests = 0;
+            int requests = 0, pauses = 0;
             ManualResetEvent stall = new ManualResetEvent(false);
             HttpListener slow = new HttpListener();
             slow.Prefixes.Add("http://127.0.0.1:18081/");
@@ -234,13 +242,25 @@ namespace PlayInternetAudiobook.Tests
             {
                 for (HttpListenerContext c; (c = Answer(slow)) != null; )
                 {
-                    bool page = c.Request.Url.AbsolutePath == "/down";
-                    byte[] body = page ? System.Text.Encoding.UTF8.GetBytes("<a href=\"/slow.wav\">下载</a>") : wav;
-                    int first = page || ++requests > 1 ? body.Length : 2048;
+                    // /down.wav first stalls after 2 KB; /pause.wav comes in quarters, 1.2 s apart.
+                    string path = c.Request.Url.AbsolutePath;
+                    bool page = !path.EndsWith(".wav"), pause = path == "/pause.wav";
+                    pauses += pause ? 1 : 0;
+                    byte[] body = page ? System.Text.Encoding.UTF8.GetBytes("<a href=\"" + path + ".wav\">下载</a>") : wav;
+                    int first = pause ? body.Length / 4 : page || ++requests > 1 ? body.Length : 2048;
                     c.Response.ContentLength64 = body.Length;
                     c.Response.OutputStream.Write(body, 0, first);
                     c.Response.OutputStream.Flush();
-                    ThreadPool.QueueUserWorkItem(delegate { stall.WaitOne(first < body.Length ? 20000 : 0); c.Response.Abort(); });
+                    ThreadPool.QueueUserWorkItem(delegate
+                    {
+                        for (int sent = first; pause && sent < body.Length; sent += first)
+                        {
+                            Thread.Sleep(1200);
+                            c.Response.OutputStream.Write(body, sent, Math.Min(first, body.Length - sent));
+                        }
+                        stall.WaitOne(first < body.Length && !pause ? 20000 : 0);
+                        c.Response.Abort();
+                    });
                 }
             }) { IsBackground = true }.Start();
             SoftConfig.DownLoadOverTime = 2;
@@ -249,6 +269,7 @@ namespace PlayInternetAudiobook.Tests
                 using (App app = new App())
                 {
                     wav = new WebClient().DownloadData("http://127.0.0.1:18080/media/1/1.wav");
+                    Func<int> offUi = app.ChangesOffUi(app.Get<ListView>("lvDownList"));
                     app.Parse();
                     app.Select("lvFileList", 0, 1);
                     app.Click("tsmiAddDown");
@@ -263,6 +284,12 @@ namespace PlayInternetAudiobook.Tests
                     Assert.True(App.Wait(() => app.Rows("lvDownList").Length == 0));
                     Assert.Equal(2, requests);
                     Assert.Equal(wav.Length, new FileInfo(Path.Combine(SoftConfig.DownPath, "慢书", "慢.wav")).Length);
+
+                    // Brief pauses that add up past the limit do not restart a download that moves.
+                    app.Do(() => app.Get<ListView>("lvDownList").Items.Add(new ListViewItem(new[] { "停", "未知", "0%", "未知" }) { Tag = "http://127.0.0.1:18081/pause|慢书" }));
+                    Assert.True(App.Wait(() => app.Rows("lvDownList").Length == 0));
+                    Assert.Equal(1, pauses);
+                    Assert.Equal(0, offUi());
                 }
             }
             finally
@@ -319,8 +346,11 @@ namespace PlayInternetAudiobook.Tests
                 app.Click("tsmiAllTrue");
                 app.Click("tsmiAddDown");
                 app.ChooseMenu("lvDownList", "tsmiChooseAllD", "tsmiChooseZeroD", "tsmiChooseBackD", 2);
+                // The selection holds the head item, whose download is then dropped.
+                app.Set("df", new DownFile("", SoftConfig.DownPath, "x"));
                 app.Click("tsmiRemoveD");
                 Assert.Equal(new[] { "西游记-第3集" }, app.Rows("lvDownList"));
+                Assert.Null(app.Get<DownFile>("df"));
                 app.Set("df", new DownFile("", SoftConfig.DownPath, "x"));
                 app.Click("tsmiRemoveAllD");
                 Assert.Empty(app.Rows("lvDownList"));

@@ -48,7 +48,8 @@ namespace WMPLib
     }
 
     /// <summary>
-    /// The player: setting URL loads the media, which then plays from the next read of playState or play().
+    /// The player: setting URL loads the media, which then plays from the next read of playState or play(),
+    /// unless pause() comes first.
     /// </summary>
     public class WindowsMediaPlayerClass : WindowsMediaPlayer, IWMPSettings, IWMPControls, IWMPMedia, IWMPNetwork
     {
@@ -124,7 +125,7 @@ namespace WMPLib
             lock (sync)
             {
                 update();
-                if (state == WMPPlayState.wmppsPlaying)
+                if (state == WMPPlayState.wmppsPlaying || state == WMPPlayState.wmppsTransitioning)
                 {
                     position = now();
                     state = WMPPlayState.wmppsPaused;
