@@ -480,9 +480,8 @@ namespace PlayInternetAudiobook
         /// </summary>
         private void setControlsState(int state)
         {
-            int i = state;
             #region 播放状态
-            switch (i)
+            switch (state)
             {
                 case 1://停止
                     {
