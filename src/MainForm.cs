@@ -323,8 +323,8 @@ namespace PlayInternetAudiobook
                         lblPlayNow.Text = Url2Html.Title;
                         notifyIcon.Text = Url2Html.Title;
                         lblState.Text = "状态：" + playState[state];
-                        lblPositionNow.Text = (wmp.Ctlcontrols.currentPositionString);
-                        lblPositionAll.Text = (wmp.currentMedia.durationString);
+                        lblPositionNow.Text = wmp.Ctlcontrols.currentPositionString;
+                        lblPositionAll.Text = wmp.currentMedia.durationString;
                         // Maximum is set before Value so that Value stays inside the range. Both are
                         // whole seconds: a duration of 1800.6 s gives Maximum 1800, and a position of
                         // 900.3 s gives Value 900.
@@ -388,7 +388,7 @@ namespace PlayInternetAudiobook
         {
             // The trackbar range is the media duration in whole seconds, so its value is a
             // position in seconds.
-            wmp.Ctlcontrols.currentPosition = double.Parse(this.tbProgress.Value.ToString());
+            wmp.Ctlcontrols.currentPosition = this.tbProgress.Value;
         }
 
         private void btnPlay_Click(object sender, EventArgs e)
