@@ -680,7 +680,7 @@ namespace PlayInternetAudiobook
                 }
                 // Only the trackbar position is restored. Setting Value does not raise Scroll, so
                 // the player is not seeked.
-                tbProgress.Value = pdl.LastPlayProcess;
+                tbProgress.Value = pdl.LastPlayProgress;
             }
             catch (Exception e)
             {

@@ -7,12 +7,12 @@ namespace PlayInternetAudiobook
     /// </summary>
     public class PlayDownList
     {
-        public PlayDownList(Dictionary<string, string> playList, Dictionary<string, string> downList, int lastPlayIndex, int lastPlayProcess)
+        public PlayDownList(Dictionary<string, string> playList, Dictionary<string, string> downList, int lastPlayIndex, int lastPlayProgress)
         {
             PlayList = playList;
             DownList = downList;
             LastPlayIndex = lastPlayIndex;
-            LastPlayProcess = lastPlayProcess;
+            LastPlayProgress = lastPlayProgress;
         }
 
         /// <summary>
@@ -33,6 +33,6 @@ namespace PlayInternetAudiobook
         /// <summary>
         /// 最后播放的进度（秒）
         /// </summary>
-        public int LastPlayProcess { get; private set; }
+        public int LastPlayProgress { get; private set; }
     }
 }
